@@ -12,6 +12,7 @@ namespace WCF_AuktionApplication.Host
 
       // Åbner en vært for AuktionsService på adressen, med et BasicHttpBinding-endpoint
       // og WSDL på HTTP GET, så klienten kan lave sin proxy ud fra ?wsdl.
+      // HostNameComparisonMode.Exact får Mono til kun at lytte på adressens vært (localhost).
       public static ServiceHost StartVaert(String adresse)
       {
          ServiceHost vaert = new ServiceHost(typeof(AuktionsService), new Uri(adresse));
